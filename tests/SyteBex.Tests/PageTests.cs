@@ -1,0 +1,167 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SyteBex.Tests
+{
+    public class PageTests
+    {
+        static readonly string[] Keys =
+        {
+            "Next", "Cancel", "ElvitoSiteUrl", "ElvitoSiteLink", "ElvitoSiteUrlVisible", "ElvitoFeatureList",
+            "ElvitoApplicationInstallation", "AboutToInstall", "AcceptInstallElvito", "AcceptAndInstall",
+            "ElvitoPrivacyUrl", "InstallTheElvitoApplication", "AgreeToTerms", "SetDefatultSearch",
+            "SetHomepage", "SetNewTab", "btnNextTooltip",
+        };
+
+        /// <summary>Every key that the pages read, each holding its own name, less those left out.</summary>
+        static Dictionary<string, string> Table(params string[] leftOut)
+        {
+            var strings = new Dictionary<string, string>();
+            foreach (var key in Keys)
+                if (System.Array.IndexOf(leftOut, key) < 0)
+                    strings[key] = key;
+            return strings;
+        }
+
+        static T Find<T>(Form page, string name) where T : Control
+        {
+            return (T)page.Controls.Find(name, true)[0];
+        }
+
+        static string TermsText()
+        {
+            using (var reader = new StreamReader(typeof(InstallerFormScreen2).Assembly.GetManifestResourceStream("SyteBex.Resources.Terms.txt")))
+                return reader.ReadToEnd();
+        }
+
+        [Fact]
+        public void DescriptionPageShowsTheTableAndNextClosesWithOk()
+        {
+            using (var page = new InstallerFormScreen1(Table()))
+            {
+                page.Show();
+                Assert.Equal("AcceptInstallElvito", Find<CheckBox>(page, "checkBoxInstall").Text);
+                Assert.Equal("ElvitoFeatureList", Find<RichTextBox>(page, "rtbFeatureList").Text);
+                Assert.Equal("ElvitoApplicationInstallation", Find<Label>(page, "labelElvitoApplicationInstallation").Text);
+                Assert.Equal("AboutToInstall", Find<Label>(page, "labelAboutToInstall").Text);
+                Assert.Equal("Cancel", Find<Button>(page, "btnCancel").Text);
+                Assert.NotNull(Find<PictureBox>(page, "pbElvitoLogo").Image);
+                Assert.NotNull(Find<PictureBox>(page, "pbElvitoScreenshot").Image);
+                var next = Find<Button>(page, "btnNext");
+                Assert.Equal("Next", next.Text);
+                next.PerformClick();
+                Assert.Equal(DialogResult.OK, page.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void DescriptionPageKeepsDesignerCaptionsAfterAMissingKey()
+        {
+            using (var page = new InstallerFormScreen1(Table("ElvitoApplicationInstallation")))
+            {
+                page.Show();
+                Assert.Equal("ElvitoFeatureList", Find<RichTextBox>(page, "rtbFeatureList").Text);
+                Assert.NotEqual("AboutToInstall", Find<Label>(page, "labelAboutToInstall").Text);
+                Assert.NotNull(Find<PictureBox>(page, "pbElvitoScreenshot").Image);
+            }
+        }
+
+        [Fact]
+        public void TermsPageShowsTheTermsAndTheInstallBoxGatesNext()
+        {
+            using (var page = new InstallerFormScreen2(Table()))
+            {
+                page.Show();
+                Assert.Equal(TermsText(), Find<RichTextBox>(page, "richTextBoxTerms").Text);
+                var next = Find<Button>(page, "btnNext");
+                var install = Find<CheckBox>(page, "checkBoxInstall");
+                Assert.Equal("AcceptAndInstall", next.Text);
+                install.Checked = false;
+                Assert.False(next.Enabled);
+                install.Checked = true;
+                Assert.True(next.Enabled);
+                next.PerformClick();
+                Assert.Equal(DialogResult.OK, page.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void ChoicesFollowTheirBoxes()
+        {
+            using (var page = new InstallerFormScreen2(Table()))
+            {
+                page.Show();
+                Find<CheckBox>(page, "checkBoxSetHomepage").Checked = false;
+                Find<CheckBox>(page, "checkBoxSetDefaultSearch").Checked = false;
+                Find<CheckBox>(page, "checkBoxSetNewTabPage").Checked = true;
+                Assert.False(page.SetHomepage);
+                Assert.False(page.SetDefaultSearch);
+                Assert.True(page.SetNewTab);
+            }
+        }
+
+        [Fact]
+        public void CancelClosesWithCancel()
+        {
+            using (var page = new InstallerFormScreen1(Table()))
+            {
+                page.Show();
+                Find<Button>(page, "btnCancel").PerformClick();
+                Assert.Equal(DialogResult.Cancel, page.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void SiteLinkCoversItsCaptionAndFalseHidesIt()
+        {
+            var strings = Table();
+            strings["ElvitoSiteLink"] = "Visit the site";
+            using (var page = new InstallerFormScreen1(strings))
+            {
+                page.Show();
+                var link = Find<LinkLabel>(page, "linkLabelElvitoSite");
+                Assert.Equal("Visit the site", link.Text);
+                Assert.Equal(new LinkArea(0, 14), link.LinkArea);
+                Assert.True(link.Visible);
+            }
+            strings["ElvitoSiteUrlVisible"] = "FALSE";
+            using (var page = new InstallerFormScreen1(strings))
+            {
+                page.Show();
+                Assert.False(Find<LinkLabel>(page, "linkLabelElvitoSite").Visible);
+            }
+        }
+
+        [Theory]
+        [InlineData("ElvitoSiteUrl", "linkLabelElvitoSite")]
+        [InlineData("ElvitoPrivacyUrl", "linkLabelAgreeToTermsAndPrivacy")]
+        public void LinksStartTheirUrls(string key, string linkName)
+        {
+            // Mono cannot hand an http URL to a browser, but it starts an executable path.
+            var script = Path.Combine(Path.GetTempPath(), "SyteBexLink" + Path.GetRandomFileName());
+            File.WriteAllText(script, "#!/bin/sh\ntouch \"$0.ran\"\n");
+            Process.Start("chmod", "+x " + script).WaitForExit();
+            var strings = Table();
+            strings[key] = script;
+            using (var page = new InstallerFormScreen2(strings))
+            {
+                page.Show();
+                var link = Find<LinkLabel>(page, linkName);
+                typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+            }
+            for (int i = 0; i < 100 && !File.Exists(script + ".ran"); i++)
+                Thread.Sleep(100);
+            Assert.True(File.Exists(script + ".ran"));
+            File.Delete(script);
+            File.Delete(script + ".ran");
+        }
+    }
+}
