@@ -41,6 +41,43 @@ namespace SyteBex.Tests
                 return reader.ReadToEnd();
         }
 
+        /// <summary>Runs the program's Main, pressing the named button on the open page at each tick.</summary>
+        static int RunProgram(out string output, params string[] clicks)
+        {
+            var pending = new Queue<string>(clicks);
+            var writer = new StringWriter();
+            var console = System.Console.Out;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    if (pending.Count > 0 && Application.OpenForms.Count > 0)
+                        Find<Button>(Application.OpenForms[Application.OpenForms.Count - 1], pending.Dequeue()).PerformClick();
+                };
+                timer.Start();
+                System.Console.SetOut(writer);
+                try
+                {
+                    return (int)typeof(InstallerFormBase).Assembly.EntryPoint.Invoke(null, null);
+                }
+                finally
+                {
+                    System.Console.SetOut(console);
+                    output = writer.ToString();
+                }
+            }
+        }
+
+        [Fact]
+        public void ProgramRunsBothPagesAndPrintsTheChoices()
+        {
+            string output;
+            Assert.Equal(0, RunProgram(out output, "btnNext", "btnNext"));
+            Assert.Equal("SetHomepage=True\nSetDefaultSearch=True\nSetNewTab=False\n", output.Replace("\r", ""));
+            Assert.Equal(1, RunProgram(out output, "btnNext", "btnCancel"));
+            Assert.Equal("", output);
+        }
+
         [Fact]
         public void DescriptionPageShowsTheTableAndNextClosesWithOk()
         {
