@@ -255,6 +255,7 @@ namespace SyteBex
             this.richTextBoxTerms.Size = new System.Drawing.Size(521, 217);
             this.richTextBoxTerms.TabIndex = 16;
             this.richTextBoxTerms.Text = "Terms";
+            this.richTextBoxTerms.VScroll += new System.EventHandler(this.richTextBox1_VScroll);
             // 
             // checkBoxSetDefaultSearch
             // 

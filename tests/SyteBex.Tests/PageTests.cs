@@ -130,6 +130,24 @@ namespace SyteBex.Tests
         }
 
         [Fact]
+        public void ScrollingTheTermsToTheEndEnablesNext()
+        {
+            using (var page = new InstallerFormScreen2(Table()))
+            {
+                page.Show();
+                var next = Find<Button>(page, "btnNext");
+                Find<CheckBox>(page, "checkBoxInstall").Checked = false;
+                Assert.False(next.Enabled);
+                var terms = Find<RichTextBox>(page, "richTextBoxTerms");
+                terms.SelectionStart = terms.TextLength;
+                terms.ScrollToCaret();
+                Assert.True(next.Enabled);
+                var toolTip = (ToolTip)typeof(InstallerFormScreen2).GetField("toolTip1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+                Assert.Equal("Next", toolTip.GetToolTip(next));
+            }
+        }
+
+        [Fact]
         public void ChoicesFollowTheirBoxes()
         {
             using (var page = new InstallerFormScreen2(Table()))
