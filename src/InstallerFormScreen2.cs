@@ -68,13 +68,11 @@ namespace SyteBex
                 // catch.
                 var sr = new System.IO.StreamReader(currentAssembly.GetManifestResourceStream("SyteBex.Resources.Terms.txt"));
                 this.richTextBoxTerms.Text = sr.ReadToEnd();
+                toolTip1.SetToolTip(this.btnNext, strings["btnNextTooltip"]);
             }
             catch (Exception)
             {
             }
-            // This runs outside the try, so a missing btnNextTooltip key throws out of the Load
-            // handler.
-            toolTip1.SetToolTip(this.btnNext, strings["btnNextTooltip"]);
 
         }
         [DllImport("user32.dll", SetLastError = true)]

@@ -130,6 +130,19 @@ namespace SyteBex.Tests
         }
 
         [Fact]
+        public void TermsPageOpensWithoutTheTooltipKey()
+        {
+            using (var page = new InstallerFormScreen2(Table("btnNextTooltip")))
+            {
+                page.Show();
+                Assert.True(page.Visible);
+                Assert.Equal("AcceptAndInstall", Find<Button>(page, "btnNext").Text);
+                Assert.Equal("SetNewTab", Find<CheckBox>(page, "checkBoxSetNewTabPage").Text);
+                Assert.Equal(TermsText(), Find<RichTextBox>(page, "richTextBoxTerms").Text);
+            }
+        }
+
+        [Fact]
         public void ScrollingTheTermsToTheEndEnablesNext()
         {
             using (var page = new InstallerFormScreen2(Table()))
