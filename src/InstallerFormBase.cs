@@ -77,8 +77,10 @@ namespace SyteBex
 
         private void linkLabelElvitoSite_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            // If the string table lacked ElvitoSiteUrl, this is still the empty string.
-            System.Diagnostics.Process.Start(this.elvitoSiteUrl);
+            // If the string table lacked ElvitoSiteUrl, this is still the empty string, and nothing
+            // is started.
+            if (!string.IsNullOrEmpty(this.elvitoSiteUrl))
+                System.Diagnostics.Process.Start(this.elvitoSiteUrl);
         }
 
         private void btnNext_Click(object sender, EventArgs e)

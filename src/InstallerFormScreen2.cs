@@ -66,8 +66,8 @@ namespace SyteBex
                 // The resource name is the default namespace plus the folder and file name.
                 // Renaming any of them makes the stream null, and the reader then throws into the
                 // catch.
-                var sr = new System.IO.StreamReader(currentAssembly.GetManifestResourceStream("SyteBex.Resources.Terms.txt"));
-                this.richTextBoxTerms.Text = sr.ReadToEnd();
+                using (var sr = new System.IO.StreamReader(currentAssembly.GetManifestResourceStream("SyteBex.Resources.Terms.txt")))
+                    this.richTextBoxTerms.Text = sr.ReadToEnd();
                 toolTip1.SetToolTip(this.btnNext, strings["btnNextTooltip"]);
             }
             catch (Exception)
@@ -109,7 +109,8 @@ namespace SyteBex
 
         private void linkLabelAgreeToTermsAndPrivacy_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start(this.privacyPolicyUrl);
+            if (!string.IsNullOrEmpty(this.privacyPolicyUrl))
+                System.Diagnostics.Process.Start(this.privacyPolicyUrl);
         }
 
         /// <summary>
@@ -126,7 +127,7 @@ namespace SyteBex
             // The thumb has reached the bottom of the scroll bar
             if (sbi.xyThumbBottom > sbi.rcScrollBar.Bottom - sbi.rcScrollBar.Top - 20)
             {
-                this.btnNext.Enabled = true;
+                this.btnNext.Enabled = checkBoxInstall.Checked;
                 toolTip1.SetToolTip(this.btnNext, "Next");
             }
             else
@@ -206,6 +207,7 @@ namespace SyteBex
             // 
             // btnNext
             // 
+            this.btnNext.Enabled = false;
             this.btnNext.Text = "Next >";
             this.btnNext.Click += new System.EventHandler(this.btnNext_Click_1);
             // 

@@ -41,7 +41,8 @@ namespace SyteBex.Tests
                 return reader.ReadToEnd();
         }
 
-        /// <summary>Runs the program's Main, pressing the named button on the open page at each tick.</summary>
+        /// <summary>Runs the program's Main, pressing the named button, or scrolling the named terms to
+        /// their end, on the open page at each tick.</summary>
         static int RunProgram(out string output, params string[] clicks)
         {
             var pending = new Queue<string>(clicks);
@@ -51,8 +52,17 @@ namespace SyteBex.Tests
             {
                 timer.Tick += (sender, e) =>
                 {
-                    if (pending.Count > 0 && Application.OpenForms.Count > 0)
-                        Find<Button>(Application.OpenForms[Application.OpenForms.Count - 1], pending.Dequeue()).PerformClick();
+                    if (pending.Count == 0 || Application.OpenForms.Count == 0)
+                        return;
+                    var control = Find<Control>(Application.OpenForms[Application.OpenForms.Count - 1], pending.Dequeue());
+                    var terms = control as RichTextBox;
+                    if (terms == null)
+                        ((Button)control).PerformClick();
+                    else
+                    {
+                        terms.SelectionStart = terms.TextLength;
+                        terms.ScrollToCaret();
+                    }
                 };
                 timer.Start();
                 System.Console.SetOut(writer);
@@ -72,7 +82,7 @@ namespace SyteBex.Tests
         public void ProgramRunsBothPagesAndPrintsTheChoices()
         {
             string output;
-            Assert.Equal(0, RunProgram(out output, "btnNext", "btnNext"));
+            Assert.Equal(0, RunProgram(out output, "btnNext", "richTextBoxTerms", "btnNext"));
             Assert.Equal("SetHomepage=True\nSetDefaultSearch=True\nSetNewTab=False\n", output.Replace("\r", ""));
             Assert.Equal(1, RunProgram(out output, "btnNext", "btnCancel"));
             Assert.Equal("", output);
@@ -149,7 +159,6 @@ namespace SyteBex.Tests
             {
                 page.Show();
                 var next = Find<Button>(page, "btnNext");
-                Find<CheckBox>(page, "checkBoxInstall").Checked = false;
                 Assert.False(next.Enabled);
                 var terms = Find<RichTextBox>(page, "richTextBoxTerms");
                 terms.SelectionStart = terms.TextLength;
@@ -157,6 +166,10 @@ namespace SyteBex.Tests
                 Assert.True(next.Enabled);
                 var toolTip = (ToolTip)typeof(InstallerFormScreen2).GetField("toolTip1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
                 Assert.Equal("Next", toolTip.GetToolTip(next));
+                Find<CheckBox>(page, "checkBoxInstall").Checked = false;
+                terms.SelectionStart = 0;
+                terms.ScrollToCaret();
+                Assert.False(next.Enabled);
             }
         }
 
