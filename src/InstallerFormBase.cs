@@ -32,7 +32,7 @@ namespace SyteBex
 
         #region Events & Methods
 
-        private void InstallerFormScreen1_Load(object sender, EventArgs e)
+        private void InstallerFormBase_Load(object sender, EventArgs e)
         {
             InitAppearence();
         }
@@ -192,7 +192,7 @@ namespace SyteBex
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.TopMost = true;
-            this.Load += new System.EventHandler(this.InstallerFormScreen1_Load);
+            this.Load += new System.EventHandler(this.InstallerFormBase_Load);
             this.panel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pbElvitoLogo)).EndInit();
             this.ResumeLayout(false);

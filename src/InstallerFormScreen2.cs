@@ -116,7 +116,7 @@ namespace SyteBex
         /// <summary>
         /// Next is enabled only once the terms have been scrolled near the end.
         /// </summary>
-        private void richTextBox1_VScroll(object sender, EventArgs e)
+        private void richTextBoxTerms_VScroll(object sender, EventArgs e)
         {
             // This is the OBJID_VSCROLL value, given as a uint.
             const uint OBJID_VSCROLL = 0xFFFFFFFB;
@@ -137,12 +137,12 @@ namespace SyteBex
             }
         }
 
-        private void richTextBox1_TextChanged(object sender, EventArgs e)
+        private void richTextBoxTerms_TextChanged(object sender, EventArgs e)
         {
 
         }
 
-        private void btnNext_Click_1(object sender, EventArgs e)
+        private void btnNext_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.OK;
 
@@ -209,7 +209,7 @@ namespace SyteBex
             // 
             this.btnNext.Enabled = false;
             this.btnNext.Text = "Next >";
-            this.btnNext.Click += new System.EventHandler(this.btnNext_Click_1);
+            this.btnNext.Click += new System.EventHandler(this.btnNext_Click);
             // 
             // panelScreen1
             // 
@@ -255,7 +255,7 @@ namespace SyteBex
             this.richTextBoxTerms.Size = new System.Drawing.Size(521, 217);
             this.richTextBoxTerms.TabIndex = 16;
             this.richTextBoxTerms.Text = "Terms";
-            this.richTextBoxTerms.VScroll += new System.EventHandler(this.richTextBox1_VScroll);
+            this.richTextBoxTerms.VScroll += new System.EventHandler(this.richTextBoxTerms_VScroll);
             // 
             // checkBoxSetDefaultSearch
             // 
