@@ -123,7 +123,7 @@ namespace SyteBex
             SCROLLBARINFO sbi = new SCROLLBARINFO();
             // GetScrollBarInfo needs cbSize set to the marshalled size before the call.
             sbi.cbSize = Marshal.SizeOf(sbi);
-            var changeStatus = GetScrollBarInfo(this.richTextBoxTerms.Handle, OBJID_VSCROLL, ref sbi);
+            GetScrollBarInfo(this.richTextBoxTerms.Handle, OBJID_VSCROLL, ref sbi);
             // The thumb has reached the bottom of the scroll bar
             if (sbi.xyThumbBottom > sbi.rcScrollBar.Bottom - sbi.rcScrollBar.Top - 20)
             {
