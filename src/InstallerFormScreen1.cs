@@ -75,7 +75,7 @@ namespace SyteBex
 
         }
 
-        #region UI Designer Coed
+        #region UI Designer Code
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

@@ -335,7 +335,7 @@ namespace SyteBex
         private string privacyPolicyUrl = string.Empty;
         private IContainer components = null;
 
-        #endregion //-- UI Designer Code
+        #endregion // Windows Form Designer generated code
         #endregion // UI Designer Code
     }
 }
